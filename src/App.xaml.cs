@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace CategoryOnGrid
+{
+    public partial class App : Application
+    {
+    }
+}
